@@ -1,0 +1,14 @@
+/// <summary>
+/// Numeric values are fixed, so reordering changes any stored or sent code.
+/// </summary>
+public enum GoogleAnalyticsHitType
+{
+	PAGEVIEW     = 0,
+	APPVIEW   = 1,
+	EVENT        = 2,
+	TRANSACTION  = 3,
+	ITEM         = 4,
+	SOCIAL       = 5,
+	EXCEPTION    = 6,
+	TIMING       = 7
+}
