@@ -36,19 +36,23 @@ namespace UnityEngine
 				Rigidbody body = o.rigidbody;
 				if (body) o.transform.position += body.velocity * Time.deltaTime;
 			}
-			foreach (MonoBehaviour b in Live().Where(b => !b.started))
-			{
-				b.started = true;
-				b.Send("Start");
-			}
-			foreach (MonoBehaviour b in Live()) if (b.started && b.gameObject.live) b.Send("Update");
-			foreach (MonoBehaviour b in Live()) if (b.started && b.gameObject.live) b.Send("OnGUI");
+			foreach (MonoBehaviour b in behaviours.ToList())
+				if (!b.started && b.gameObject.live)
+				{
+					b.started = true;
+					b.Send("Start");
+				}
+			SendToStarted("Update");
+			SendToStarted("OnGUI");
 			foreach (Object o in pendingDestroy.ToList()) Finish(o);
 			pendingDestroy.Clear();
 			LoadPendingLevel();
 		}
 
-		static List<MonoBehaviour> Live() => behaviours.Where(b => b.gameObject.live).ToList();
+		static void SendToStarted(string message)
+		{
+			foreach (MonoBehaviour b in behaviours.ToList()) if (b.started && b.gameObject.live) b.Send(message);
+		}
 
 		static void LoadPendingLevel()
 		{
