@@ -132,6 +132,8 @@ public static class Host
 			if (image) line += " Image " + image.color;
 			Button button = o.GetComponent<Button>();
 			if (button) line += button.interactable ? " Button on" : " Button off";
+			if (!o.guiText && !o.guiTexture && !text && !image && !button)
+				line += " at " + o.transform.position + " turned " + o.transform.rotation.eulerAngles;
 			Console.WriteLine(line);
 		}
 	}
