@@ -123,7 +123,7 @@ public static class Host
 		Console.WriteLine("-- " + Application.loadedLevelName);
 		foreach (GameObject o in Engine.SceneObjects)
 		{
-			string line = Path(o);
+			string path = Path(o), line = path;
 			if (o.guiText) line += " text \"" + o.guiText.text + "\"";
 			if (o.guiTexture) line += " texture " + o.guiTexture.color + " " + o.guiTexture.GetScreenRect();
 			Text text = o.GetComponent<Text>();
@@ -132,8 +132,7 @@ public static class Host
 			if (image) line += " Image " + image.color;
 			Button button = o.GetComponent<Button>();
 			if (button) line += button.interactable ? " Button on" : " Button off";
-			if (!o.guiText && !o.guiTexture && !text && !image && !button)
-				line += " at " + o.transform.position + " turned " + o.transform.rotation.eulerAngles;
+			if (line == path) line += " at " + o.transform.position + " turned " + o.transform.rotation.eulerAngles;
 			Console.WriteLine(line);
 		}
 	}
