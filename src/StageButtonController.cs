@@ -18,9 +18,9 @@ public class StageButtonController : MonoBehaviour {
 	void Update () {
 	}
 	public void updateDisplay() {
-		// Index starts at 1, so page 1 holds stages STAGE_IN_PAGE+1 upward; with 9 per page, index
-		// 2 on page 1 gives 11.
-		stage = index + page*Const.STAGE_IN_PAGE;
+		// Index and page start at 1, so page 1 holds stages 1 to STAGE_IN_PAGE; with 9 per page,
+		// index 2 on page 2 gives 11.
+		stage = index + (page-1)*Const.STAGE_IN_PAGE;
 		guiText.GetComponent<GUIText>().text = ""+stage;
 
 		Color starYellow     = new Color(0.5f, 0.4f, 0.01f, 0.8f);

@@ -35,7 +35,7 @@ public class TextButtonController : MonoBehaviour {
 
 		
 		//位置がボタン内なら
-		if(guiText.HitTest(pos)){
+		if(!isDown && guiText.HitTest(pos)){
 			Vector2 v=gameObject.guiText.pixelOffset;
 			// Moves right and down by incX/incY while held; touchEnd reverses the same amounts.
 			v.x+=incX;

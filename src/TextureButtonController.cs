@@ -37,7 +37,7 @@ public class TextureButtonController : MonoBehaviour {
 
 	void touchStart(Vector3 pos){
 		//位置がボタン内なら
-		if(guiTexture.HitTest(pos)){
+		if(!isDown && guiTexture.HitTest(pos)){
 			Rect v=gameObject.guiTexture.pixelInset;
 			
 			// Shifting pixelInset moves the texture; touchEnd must subtract the same values to

@@ -35,7 +35,7 @@ public class TopMenu : MonoBehaviour {
 		setPageButtonColor();
 		
 		// Reopens the page of the last chosen stage; addPage ignores out-of-range pages.
-		int lastPage = ParameterHandler.stage / Const.STAGE_IN_PAGE;
+		int lastPage = (ParameterHandler.stage + Const.STAGE_IN_PAGE - 1) / Const.STAGE_IN_PAGE;
 		if (lastPage > 0) {
 			addPage(lastPage - page);
 		}

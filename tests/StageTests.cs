@@ -12,6 +12,18 @@ public class StageTests : GameTest
 		return Host.Play(script, "MainScene");
 	}
 
+	// A tap on a phone: the touch and the mouse press that Unity makes of it come in the same frame.
+	static void Tap(float x, float y, TouchPhase phase)
+	{
+		Input.mousePosition = new Vector3(x, y);
+		Input.mouseDown = phase == TouchPhase.Began;
+		Input.mouseUp = phase == TouchPhase.Ended;
+		Input.touches.Add(new Touch { phase = phase, position = new Vector2(x, y) });
+		Engine.RunFrame();
+		Input.mouseDown = Input.mouseUp = false;
+		Input.touches.Clear();
+	}
+
 	[Fact]
 	public void StageStartShowsItsNumberThenPlaysWithItsTraySlidingAndTheAdHidden()
 	{
@@ -76,6 +88,11 @@ public class StageTests : GameTest
 
 		Assert.Contains("Bullet(Clone)", shows[0]);
 		Assert.DoesNotContain("Bullet(Clone)", shows[1]);
+
+		Rect inset = GameObject.Find("FireButton").guiTexture.pixelInset;
+		Tap(612, 192, TouchPhase.Began);
+		Tap(612, 192, TouchPhase.Ended);
+		Assert.Equal(inset, GameObject.Find("FireButton").guiTexture.pixelInset);
 	}
 
 	[Fact]
@@ -178,6 +195,10 @@ public class StageTests : GameTest
 		Assert.Contains("MenuDialog(Clone)/Quit text \"Quit\"", shows[0]);
 		Assert.Matches("visible(.|\n)*-- (.|\n)*hidden(.|\n)*-- ", output);
 		Assert.DoesNotContain("MenuDialog", shows[1]);
+
+		Stage(3, "wait 70\nclick 648 1216\n");
+		Tap(360, 768, TouchPhase.Began);
+		Assert.Equal(new Vector2(3, -3), GameObject.Find("Top").guiText.pixelOffset);
 
 		Assert.StartsWith("TitleScene", Shows(Stage(3, "wait 70\nclick 648 1216\nclick 360 768\nwait 2\nshow\n"))[0]);
 		Assert.Contains("Stage3", Shows(Stage(3, "wait 70\nclick 648 1216\nclick 360 640\nwait 2\nshow\n"))[0]);

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -96,5 +98,58 @@ public class TitleTests : GameTest
 		Assert.Contains("analytics: tracking started", output);
 		Assert.Equal(1, Count(output, "play BGM0"));
 		Assert.True(output.IndexOf("play BGM0") > output.IndexOf("-- TitleScene"));
+	}
+
+	[Fact]
+	public void PagedTopMenuOpensOnThePageOfTheLastChosenStage()
+	{
+		Const.MAX_PAGE = 5;
+		try
+		{
+			Assert.Equal(Enumerable.Range(1, 9), TopMenuStages(5));
+			Assert.Equal(Enumerable.Range(10, 9), TopMenuStages(12));
+		}
+		finally
+		{
+			Const.MAX_PAGE = 1;
+		}
+	}
+
+	// TopMenu, the title menu that no scene of the host loads, in a scene wired as its fields expect.
+	static List<int> TopMenuStages(int lastStage)
+	{
+		ParameterHandler.stage = lastStage;
+		Application.levels["TopMenu"] = () =>
+		{
+			new GameObject("SoundManager").AddComponent<SoundManager>().BGM = new[] { new AudioClip("BGM0") };
+			var button = Part(new GameObject("StageButton") { isPrefab = true }).AddComponent<StageButtonController>();
+			button.guiText = Child("Text", button.gameObject);
+			button.guiText.AddComponent<GUIText>();
+			button.star1 = Part(Child("Star1", button.gameObject));
+			button.star2 = Part(Child("Star2", button.gameObject));
+			button.star3 = Part(Child("Star3", button.gameObject));
+			var menu = new GameObject("TopMenu").AddComponent<TopMenu>();
+			menu.stageButton = button.gameObject;
+			menu.quitButton = Part(new GameObject("Quit"));
+			menu.pageNextButton = Part(new GameObject("PageNext"));
+			menu.pagePrevButton = Part(new GameObject("PagePrev"));
+		};
+		Engine.Start("TopMenu");
+		Engine.RunFrame();
+		return Engine.SceneObjects.Select(o => o.GetComponent<StageButtonController>()).Where(b => b).Select(b => b.stage).ToList();
+	}
+
+	static GameObject Child(string name, GameObject parent)
+	{
+		var o = new GameObject(name);
+		o.transform.parent = parent.transform;
+		return o;
+	}
+
+	static GameObject Part(GameObject o)
+	{
+		o.AddComponent<GUITexture>();
+		o.AddComponent<TextureButtonController>();
+		return o;
 	}
 }
