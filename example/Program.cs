@@ -103,7 +103,7 @@ public static class Host
 		Frames(1);
 	}
 
-	static void Frames(int count)
+	internal static void Frames(int count)
 	{
 		for (int i = 0; i < count && !Application.hasQuit; i++)
 		{

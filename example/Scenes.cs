@@ -12,7 +12,7 @@ static class Scenes
 		Application.levels["EndingScene"] = EndingScene;
 	}
 
-	static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
+	internal static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
 	{
 		var o = new GameObject(name);
 		o.transform.position = new Vector3(x, y, z);
@@ -20,15 +20,15 @@ static class Scenes
 		return o;
 	}
 
-	static GameObject Prefab(string name) => new GameObject(name) { isPrefab = true };
+	internal static GameObject Prefab(string name) => new GameObject(name) { isPrefab = true };
 
-	static GameObject Texture(GameObject o, float width, float height)
+	internal static GameObject Texture(GameObject o, float width, float height)
 	{
 		o.AddComponent<GUITexture>().pixelInset = new Rect(-width / 2, -height / 2, width, height);
 		return o;
 	}
 
-	static GameObject TextureButton(GameObject o, float width, float height)
+	internal static GameObject TextureButton(GameObject o, float width, float height)
 	{
 		Texture(o, width, height).AddComponent<TextureButtonController>();
 		return o;
@@ -41,7 +41,7 @@ static class Scenes
 		return o;
 	}
 
-	static void Common()
+	internal static void Common()
 	{
 		var sound = Make("SoundManager").AddComponent<SoundManager>();
 		sound.BGM = Clips("BGM", 2);

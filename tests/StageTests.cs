@@ -19,9 +19,7 @@ public class StageTests : GameTest
 		Input.mouseDown = phase == TouchPhase.Began;
 		Input.mouseUp = phase == TouchPhase.Ended;
 		Input.touches.Add(new Touch { phase = phase, position = new Vector2(x, y) });
-		Engine.RunFrame();
-		Input.mouseDown = Input.mouseUp = false;
-		Input.touches.Clear();
+		Host.Frames(1);
 	}
 
 	[Fact]

@@ -121,35 +121,20 @@ public class TitleTests : GameTest
 		ParameterHandler.stage = lastStage;
 		Application.levels["TopMenu"] = () =>
 		{
-			new GameObject("SoundManager").AddComponent<SoundManager>().BGM = new[] { new AudioClip("BGM0") };
-			var button = Part(new GameObject("StageButton") { isPrefab = true }).AddComponent<StageButtonController>();
-			button.guiText = Child("Text", button.gameObject);
+			Scenes.Common();
+			var button = Scenes.TextureButton(Scenes.Prefab("StageButton"), 100, 100).AddComponent<StageButtonController>();
+			button.guiText = Scenes.Make("Text", button.gameObject);
 			button.guiText.AddComponent<GUIText>();
-			button.star1 = Part(Child("Star1", button.gameObject));
-			button.star2 = Part(Child("Star2", button.gameObject));
-			button.star3 = Part(Child("Star3", button.gameObject));
-			var menu = new GameObject("TopMenu").AddComponent<TopMenu>();
+			button.star1 = Scenes.Texture(Scenes.Make("Star1", button.gameObject), 20, 20);
+			button.star2 = Scenes.Texture(Scenes.Make("Star2", button.gameObject), 20, 20);
+			button.star3 = Scenes.Texture(Scenes.Make("Star3", button.gameObject), 20, 20);
+			var menu = Scenes.Make("TopMenu").AddComponent<TopMenu>();
 			menu.stageButton = button.gameObject;
-			menu.quitButton = Part(new GameObject("Quit"));
-			menu.pageNextButton = Part(new GameObject("PageNext"));
-			menu.pagePrevButton = Part(new GameObject("PagePrev"));
+			menu.quitButton = Scenes.TextureButton(Scenes.Make("Quit"), 80, 80);
+			menu.pageNextButton = Scenes.TextureButton(Scenes.Make("PageNext"), 80, 80);
+			menu.pagePrevButton = Scenes.TextureButton(Scenes.Make("PagePrev"), 80, 80);
 		};
-		Engine.Start("TopMenu");
-		Engine.RunFrame();
+		Host.Play("", "TopMenu");
 		return Engine.SceneObjects.Select(o => o.GetComponent<StageButtonController>()).Where(b => b).Select(b => b.stage).ToList();
-	}
-
-	static GameObject Child(string name, GameObject parent)
-	{
-		var o = new GameObject(name);
-		o.transform.parent = parent.transform;
-		return o;
-	}
-
-	static GameObject Part(GameObject o)
-	{
-		o.AddComponent<GUITexture>();
-		o.AddComponent<TextureButtonController>();
-		return o;
 	}
 }
