@@ -10,7 +10,7 @@ public class AdManager : SingletonMonoBehaviour<AdManager> {
   private static int adViewId;
 
 	public void Awake () {
-    if (this != SingletonMonoBehaviour<AdManager>.Instance) {
+    if (this != Instance) {
       Destroy(this);
       Debug.Log("destroy");
       return;

@@ -15,7 +15,7 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager> {
   AudioSource voiceSource;
 
   public void Awake () {
-    if (this != SingletonMonoBehaviour<SoundManager>.Instance) {
+    if (this != Instance) {
       Destroy(this);
       return;
     }
