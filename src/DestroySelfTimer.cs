@@ -7,7 +7,7 @@ public class DestroySelfTimer : MonoBehaviour {
 
   void Update () {
     // The counter is incremented before the check, so the object is destroyed on its 101st Update.
-    if((frameTimer = frameTimer + 1) > destroyFrame) {
+    if(++frameTimer > destroyFrame) {
       Destroy(this.gameObject);
     }
   }
