@@ -6,7 +6,7 @@ public class ButtonContainerController : MonoBehaviour
 	/// Holds exactly nine buttons, one per stage on a page. More than nine children overflow the
 	/// array, and fewer leave null slots.
 	/// </summary>
-	GameObject[] buttons = new GameObject[9];
+	GameObject[] buttons = new GameObject[Const.STAGE_IN_PAGE];
 
 	void Start ()
 	{
