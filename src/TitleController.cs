@@ -39,13 +39,13 @@ public class TitleController : MonoBehaviour {
 			page = MAX_PAGE;
 
 		//ページが1なら[前のページ]は先頭ページ
-		int page1 = (page == 1) ? 1 : page - 1;
-		int page2 = (page == MAX_PAGE) ? MAX_PAGE : page + 1;
+		int prevPage = (page == 1) ? 1 : page - 1;
+		int nextPage = (page == MAX_PAGE) ? MAX_PAGE : page + 1;
 
 		//初期化用ステージ番号は数値として最小の1に指定
-		Containers[0].GetComponent<ButtonContainerController> ().UpdateContainers(Const.STAGE_IN_PAGE*(page1-1)+1);
+		Containers[0].GetComponent<ButtonContainerController> ().UpdateContainers(Const.STAGE_IN_PAGE*(prevPage-1)+1);
 		Containers[1].GetComponent<ButtonContainerController> ().UpdateContainers(Const.STAGE_IN_PAGE*(page-1)+1);
-		Containers[2].GetComponent<ButtonContainerController> ().UpdateContainers(Const.STAGE_IN_PAGE*(page2-1)+1);
+		Containers[2].GetComponent<ButtonContainerController> ().UpdateContainers(Const.STAGE_IN_PAGE*(nextPage-1)+1);
 
 		//[←][→]初期設定
 		invalidateButton();
