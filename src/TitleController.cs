@@ -19,7 +19,7 @@ public class TitleController : MonoBehaviour {
 	private bool isBGMStart;				//BGM開始フラグ
 
 	//最大ページ数（最終ステージ数÷9ボタン数）
-	static int MAX_PAGE = (int)Mathf.Ceil ((float)Const.MAX_STAGE / (float)Const.STAGE_IN_PAGE);
+	static int MAX_PAGE = (int)Mathf.Ceil ((float)Const.MAX_STAGE / Const.STAGE_IN_PAGE);
 
 	// Use this for initialization
 	void Start () {
@@ -110,12 +110,10 @@ public class TitleController : MonoBehaviour {
 	//[←][→]処理
 	private void invalidateButton() {
 		//[←]キーの処理
-		bool movePrev = (page > 1) ? true : false;
-		PrevButton.GetComponent<Button>().interactable = movePrev;
+		PrevButton.GetComponent<Button>().interactable = page > 1;
 
 		//[→]キーの処理
-		bool movenext = (page < MAX_PAGE) ? true : false;
-		NextButton.GetComponent<Button>().interactable = movenext;
+		NextButton.GetComponent<Button>().interactable = page < MAX_PAGE;
 	}
 
 	//アニメーション更新中に呼ばれる処理
