@@ -26,10 +26,10 @@ public class TopMenu : MonoBehaviour {
 			float xoff = i % 3 * 0.2f + 0.3f;
 			float yoff = (i / 3) * -0.15f + 0.7f;
 
-			GameObject obj2 = Instantiate(stageButton, new Vector3(xoff, yoff, -1), Quaternion.Euler(0, 0, 0)) as GameObject;
-			obj2.GetComponent<StageButtonController>().index = i+1;
-			obj2.GetComponent<StageButtonController>().page = page;
-			buttonArray.Add(obj2);
+			GameObject button = Instantiate(stageButton, new Vector3(xoff, yoff, -1), Quaternion.Euler(0, 0, 0)) as GameObject;
+			button.GetComponent<StageButtonController>().index = i+1;
+			button.GetComponent<StageButtonController>().page = page;
+			buttonArray.Add(button);
 		}
 		SoundManager.Instance.PlayBGM(0);
 		setPageButtonColor();
