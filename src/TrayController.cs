@@ -52,9 +52,8 @@ public class TrayController : MonoBehaviour
 		// between the two walls, which puts it back near the left wall.
 		Vector3 positionRight = sideBarRight.transform.position;
 		if (positionRight.x < transform.position.x) {
-			Vector3 positionRight2 = sideBarRight.transform.position;
 			// For example, walls at x = 5 and x = -5 give a shift of 10.
-			dist = positionRight2.x - sideBarLeft.transform.position.x;
+			dist = positionRight.x - sideBarLeft.transform.position.x;
 			transform.Translate (new Vector3 (-1 * dist, 0, 0));
 		}
 	}
