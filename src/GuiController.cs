@@ -115,23 +115,23 @@ public class GuiController : MonoBehaviour {
     //紙吹雪
     if(score >= 3) {
       //花火エフェクト生成
-      GameObject flower = Instantiate(
+      Instantiate(
         particelPrefab,
         new Vector3(0, 20, 10),
         Quaternion.identity
-      ) as GameObject;
+      );
 
-      GameObject flower2 = Instantiate(
+      Instantiate(
           particelPrefab,
           new Vector3(5, 20, 10),
           Quaternion.identity
-        ) as GameObject;
+        );
 
-      GameObject flower3 = Instantiate(
+      Instantiate(
         particelPrefab,
         new Vector3(-5, 20, 10),
         Quaternion.identity
-      ) as GameObject;
+      );
     }
   }
 
