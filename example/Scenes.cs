@@ -67,7 +67,7 @@ static class Scenes
 		{
 			containers[c] = Make(names[c], null, (c - 1) * Screen.width);
 			containers[c].AddComponent<ButtonContainerController>();
-			for (int i = 1; i <= 9; i++)
+			for (int i = 1; i <= Const.STAGE_IN_PAGE; i++)
 			{
 				int index = i;
 				GameObject button = Make("Stage" + i, containers[c], (c - 1) * Screen.width);
